@@ -1,0 +1,8 @@
+/// <summary>
+/// Whether a gradient is applied in global or local terms.
+/// </summary>
+public enum GradientMode
+{
+    Global,
+    Local
+}
