@@ -163,7 +163,7 @@ namespace UnityEngine {
 			foreach (Behaviour b in live)
 				if (b.enabled && !b.started) { b.started = true; call(b, "Start"); }
 			foreach (Behaviour b in live)
-				if (b.enabled && b.gameObject.activeInHierarchy && !b.gameObject.dead) call(b, "Update");
+				if (b.enabled && b.gameObject.activeInHierarchy) call(b, "Update");
 			Input.tapped = false;
 			foreach (GameObject g in destroyed.ToArray()) {
 				g.transform.parent = null;
