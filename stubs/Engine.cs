@@ -22,8 +22,8 @@ namespace UnityEngine {
 	}
 
 	public class GameObject : Object {
-		[NonSerialized] internal List<Component> components = new List<Component>();
-		[NonSerialized] internal bool dead;
+		internal List<Component> components = new List<Component>();
+		internal bool dead;
 		public string tag = "Untagged";
 		public bool activeSelf { get; internal set; }
 		public Transform transform { get; private set; }
