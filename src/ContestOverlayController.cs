@@ -50,7 +50,8 @@ public class ContestOverlayController : OverlayController
         LeanTween.move(closeButton, closeButtonVisiblePos, backgroundAppearDuration).setEase(LeanTweenType.easeOutBack);
         LeanTween.scale(infoLabel.gameObject, Vector3.one, backgroundAppearDuration).setEase(LeanTweenType.easeInOutQuad);
         // Tweening from the current progress lets a show during an unfinished hide fade on from
-        // where it is.
+        // where it is; that hide's fade is cancelled so its end does not switch the overlay off.
+        LeanTween.cancel(backgroundImage.gameObject);
         LeanTween.value(backgroundImage.gameObject, updateBackgroundColor, backgroundColorProgress, 1f, backgroundAppearDuration);
     }
 
@@ -59,8 +60,7 @@ public class ContestOverlayController : OverlayController
         // The button and label leave at once; the background fade waits 0.2 s before starting.
         LeanTween.move(closeButton, closeButtonHiddenPos, backgroundDisappearDuration).setEase(LeanTweenType.easeInBack);
         LeanTween.scale(infoLabel.gameObject, Vector3.zero, backgroundDisappearDuration).setEase(LeanTweenType.easeInOutQuad);
-        // Objects are deactivated and the callback runs only after the fade ends, so a show
-        // started meanwhile may be switched off by it.
+        // Objects are deactivated and the callback runs only after the fade ends.
         LeanTween.value(backgroundImage.gameObject, updateBackgroundColor, backgroundColorProgress, 0f, backgroundDisappearDuration).setDelay(0.2f).setOnComplete(delegate()
         {
             infoLabel.gameObject.SetActive(false);

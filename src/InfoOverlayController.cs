@@ -50,7 +50,8 @@ public class InfoOverlayController : OverlayController
         LeanTween.move(closeButton, closeButtonVisiblePos, backgroundAppearDuration).setEase(LeanTweenType.easeOutBack);
         LeanTween.scale(infoLabel.gameObject, Vector3.one, backgroundAppearDuration).setEase(LeanTweenType.easeInOutQuad);
         // Tweening from the current progress lets a show during an unfinished hide fade on from
-        // where it is.
+        // where it is; that hide's fade is cancelled so its end does not switch the overlay off.
+        LeanTween.cancel(backgroundImage.gameObject);
         LeanTween.value(backgroundImage.gameObject, updateBackgroundColor, backgroundColorProgress, 1f, backgroundAppearDuration);
     }
 

@@ -52,6 +52,11 @@ public static class LeanTween {
 		return add(go, time, null, r => callOnUpdate(lerp(from, to, r)));
 	}
 
+	// Ends every tween of the object without their onComplete.
+	public static void cancel(GameObject go) {
+		tweens.RemoveAll(t => t.target == go);
+	}
+
 	// Ends the tween without its onComplete.
 	public static void cancel(GameObject go, int id) {
 		tweens.RemoveAll(t => t.target == go && t.id == id);

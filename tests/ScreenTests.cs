@@ -61,6 +61,10 @@ public class ScreenTests {
 		((OverlayController)overlay).show();
 		Engine.frame(1f / 60f);
 		Assert.InRange(background.color.a, fading, 0.5f);
+		// That hide's fade ends later and must not switch the shown overlay off.
+		Engine.run(0.7f);
+		Assert.True(link.activeSelf && label.gameObject.activeSelf && close.gameObject.activeSelf && background.gameObject.activeSelf);
+		Assert.Equal(active, background.color);
 	}
 
 	[Fact]
