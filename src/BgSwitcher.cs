@@ -35,15 +35,15 @@ public class BgSwitcher : MonoBehaviour {
         return;
       }
     }
-    float minimumDiagonal;
+    float minimumDpi;
     // A screen of 7 inches or more diagonally only needs 210 dpi for high-res, smaller screens
     // need 280.
     if (isTablet(7f)) {
-      minimumDiagonal = 210;
+      minimumDpi = 210;
     } else {
-      minimumDiagonal = 280;
+      minimumDpi = 280;
     }
-    if (Screen.dpi > minimumDiagonal) {
+    if (Screen.dpi > minimumDpi) {
       useHighRes();
     } else {
       useLowRes();
