@@ -24,7 +24,7 @@ public class ShadowPositionTranslator : MonoBehaviour {
 		Vector3 result;
 		result.x = input.x;
 		// Unlike the object itself, height is ignored so the shadow stays on the ground below it.
-		result.y = input.z * 0.9f;
+		result.y = input.z * PositionTranslator.depthFactor;
 		result.z = input.z;
 		
 		return result;
@@ -35,7 +35,7 @@ public class ShadowPositionTranslator : MonoBehaviour {
 		Vector3 result = new Vector3();
 		result.x = input.x;
 		// Only inverts the depth part; any height lost in from3D cannot be recovered.
-		result.z = input.y / 0.9f;
+		result.z = input.y / PositionTranslator.depthFactor;
 		result.y = 0f;
 		
 		return result;
